@@ -22,14 +22,11 @@ public class BtnFeature : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // sw flips every frame, so the Image alternates white and black on successive frames.
-        sw = !sw;
         TimeC += Time.deltaTime;
-        // The condition holds on almost every frame because TimeC is reset to 0 right after, so
-        // the swap is not paced to 2.2 seconds.
-        if(TimeC <= 2.2f)
+        if(TimeC >= 2.2f)
         {
             TimeC = 0.0f;
+            sw = !sw;
             if (sw)
             {
                 GetComponent<Image>().color = Color.white;

@@ -60,8 +60,7 @@ public class GameLogic : MonoBehaviour
     /// </summary>
     public void Initialize()
     {
-        // maxhits is the current run of hits, so a streak is saved as MaxStreak only while it is
-        // still unbroken.
+        // maxhits is the current run of hits; a run broken by a miss was recorded by VerC.
         if(mechanics.maxhits > Player.Instance.MaxStreak)
         {
             Player.Instance.MaxStreak = mechanics.maxhits;
@@ -77,10 +76,8 @@ public class GameLogic : MonoBehaviour
 
     public void SaveGame()
     {
-        // Stats are written before the score is added, and the new table is held in memory until
-        // the next save.
-        mechanics.playerF.SaveAllPlayer();
         mechanics.Save(TMName.text);
+        mechanics.playerF.SaveAllPlayer();
         PanelScore.SetActive(false);
         TMSaved.gameObject.SetActive(true);
     }

@@ -71,18 +71,16 @@ public class GameLogicHard : MonoBehaviour
 
     public void SaveGame()
     {
-        // Persists stats before the new score enters the table; the added table is written by a
-        // later save.
-        Player.Instance.SaveAllPlayer();
-        Player.Instance.SaveAllPlayer();
         mechanics.Save(TMName.text);
+        Player.Instance.SaveAllPlayer();
+        Player.Instance.SaveAllPlayer();
         PanelScore.SetActive(false);
         TMSaved.gameObject.SetActive(true);
     }
 
     public void GameQuit()
     {
-        // The streak is recorded only when quitting while the current run is still unbroken.
+        // The run still unbroken at quitting is recorded here; a broken one was recorded by VerC.
         if (mechanics.maxhits > Player.Instance.MaxStreak)
         {
             Player.Instance.MaxStreak = mechanics.maxhits;

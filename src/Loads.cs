@@ -30,7 +30,7 @@ public class Loads : MonoBehaviour
 
     private void Update()
     {
-        if (WaitForAds)
+        if (WaitForAds || LoadSceneStat == null)
         {
             // A new coroutine starts on every frame while WaitForAds is true.
             StartCoroutine(LoadingIE());

@@ -26,7 +26,9 @@ public class Mechanics : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        playerF = Player.Instance;
         Initialize();
+        CWR();
     }
 
     // Update is called once per frame
@@ -54,6 +56,10 @@ public class Mechanics : MonoBehaviour
         else
         {
             Player.Instance.PlayFails++;
+            if (maxhits > Player.Instance.MaxStreak)
+            {
+                Player.Instance.MaxStreak = maxhits;
+            }
             maxhits = 0;
             GameTime -= 0.5f;//Ajust time losing
             // Scores can go negative; from 0, two misses give -2.

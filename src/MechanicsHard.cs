@@ -27,6 +27,7 @@ public class MechanicsHard : MonoBehaviour
     void Start()
     {
         Initialize();
+        CWR();
     }
 
     // Update is called once per frame
@@ -52,6 +53,10 @@ public class MechanicsHard : MonoBehaviour
         else
         {
             Player.Instance.PlayFails++;
+            if (maxhits > Player.Instance.MaxStreak)
+            {
+                Player.Instance.MaxStreak = maxhits;
+            }
             maxhits = 0;
             GameTime -= 0.7f;//Ajust time losing
             score--;

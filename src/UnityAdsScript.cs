@@ -73,7 +73,7 @@ public class UnityAdsScript : MonoBehaviour
 
     private void Monetization_onPlacementContentReady(object sender, PlacementContentReadyEventArgs e)
     {
-        bool swEnds = true;
+        bool swEnds = false;
         for(int i = 0; i < AdsIds.Length; i++)
         {
             if (AdsIds[i] == e.placementId)
@@ -82,8 +82,6 @@ public class UnityAdsScript : MonoBehaviour
                 break;
             }
         }
-        // swEnds starts true, so any ready placement replaces the cached ad, not only the four
-        // listed ids.
         if (swEnds)
         {
             ad = e.placementContent as ShowAdPlacementContent;

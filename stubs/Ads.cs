@@ -38,10 +38,7 @@ namespace UnityEngine.Monetization
 {
     public enum ShowResult
     {
-        NotReady,
-        Skipped,
-        Finished,
-        Failed
+        Finished
     }
 
     public delegate void ShowAdFinishCallback(ShowResult finishState);

@@ -24,7 +24,7 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Component
         {
             var found = new List<T>();
-            foreach (GameObject go in Engine.objects.ToArray())
+            foreach (GameObject go in Engine.objects)
             {
                 if (go.activeInHierarchy)
                 {
@@ -110,14 +110,8 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
-            foreach (Component c in components)
-            {
-                if (c is T t)
-                {
-                    return t;
-                }
-            }
-            return default(T);
+            List<T> found = ComponentsOf<T>();
+            return found.Count > 0 ? found[0] : default(T);
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive)

@@ -330,11 +330,7 @@ namespace UnityEngine
             behaviours.ForEach(mb => mb.Tick());
             foreach (Coroutine co in coroutines.ToArray())
             {
-                if (co.owner.destroyed)
-                {
-                    coroutines.Remove(co);
-                }
-                else if (Time.time >= co.resumeAt - 1e-4f && !MonoBehaviour.Step(co))
+                if (co.owner.destroyed || (Time.time >= co.resumeAt - 1e-4f && !MonoBehaviour.Step(co)))
                 {
                     coroutines.Remove(co);
                 }

@@ -94,9 +94,7 @@ public class Mechanics : MonoBehaviour
 
     public void FillButtons()
     {
-        // Random.value can be 1.0, which gives x == Length; then no button holds the answer. With
-        // 4 buttons, 0.99 maps to 3.
-        x = (int)(Random.value * Buttons.Length);
+        x = Random.Range(0, Buttons.Length);
         for (int i = 0; i < Buttons.Length; i++)
         {
             if (x == i)

@@ -92,9 +92,7 @@ public class MechanicsHard : MonoBehaviour
 
     public void FillButtons()
     {
-        // Random.value can reach 1.0, giving x == Buttons.Length, and then no button carries the
-        // answer.
-        x = (int)(Random.value * Buttons.Length);
+        x = Random.Range(0, Buttons.Length);
         for (int i = 0; i < Buttons.Length; i++)
         {
             if (x == i)

@@ -32,9 +32,8 @@ public class RandomWords : MonoBehaviour
 
     public void ChangeCW()
     {
-        // Random.value can be 1.0, which would index past the end of the array.
-        string PalabraRandom = Words[(int)(Random.value * Words.Length)];
-        KeyValuePair<string, Color> ValorRandom = Colors[(int)(Random.value * Colors.Length)];
+        string PalabraRandom = Words[Random.Range(0, Words.Length)];
+        KeyValuePair<string, Color> ValorRandom = Colors[Random.Range(0, Colors.Length)];
         TxtWord.text = PalabraRandom;
         TxtWord.color = ValorRandom.Value;
     }
@@ -68,8 +67,8 @@ public class RandomWords : MonoBehaviour
     {
         // The word shown and the colour chosen are drawn separately, so the word often names a
         // different colour.
-        string PalabraRandom = Words[(int)(Random.value * Words.Length)];
-        KeyValuePair<string, Color> ValorRandom = Colors[(int)(Random.value * Colors.Length)];
+        string PalabraRandom = Words[Random.Range(0, Words.Length)];
+        KeyValuePair<string, Color> ValorRandom = Colors[Random.Range(0, Colors.Length)];
         // Must be stored before any click is checked, since VerifyCW(string) reads it.
         SelValue = ValorRandom;
         ChangeCW(PalabraRandom, ValorRandom.Value);
@@ -90,11 +89,11 @@ public class RandomWords : MonoBehaviour
 
     public string RanW()
     {
-        return Words[(int)(Random.value * Words.Length)];
+        return Words[Random.Range(0, Words.Length)];
     }
 
     public KeyValuePair<string, Color> RanC()
     {
-        return Colors[(int)(Random.value * Colors.Length)];
+        return Colors[Random.Range(0, Colors.Length)];
     }
 }

@@ -32,9 +32,8 @@ public class RandomWordsHard : MonoBehaviour
 
     public void ChangeCW()
     {
-        // An index of Length is possible when Random.value returns 1.0.
-        string PalabraRandom = Words[(int)(Random.value * Words.Length)];
-        KeyValuePair<string, Color> ValorRandom = Colors[(int)(Random.value * Colors.Length)];
+        string PalabraRandom = Words[Random.Range(0, Words.Length)];
+        KeyValuePair<string, Color> ValorRandom = Colors[Random.Range(0, Colors.Length)];
         TxtWord.text = PalabraRandom;
         TxtWord.color = ValorRandom.Value;
     }
@@ -66,8 +65,8 @@ public class RandomWordsHard : MonoBehaviour
 
     public KeyValuePair<string, Color> GetValuesCW()
     {
-        string PalabraRandom = Words[(int)(Random.value * Words.Length)];
-        KeyValuePair<string, Color> ValorRandom = Colors[(int)(Random.value * Colors.Length)];
+        string PalabraRandom = Words[Random.Range(0, Words.Length)];
+        KeyValuePair<string, Color> ValorRandom = Colors[Random.Range(0, Colors.Length)];
         // Holds the current answer; VerifyCW(string) compares clicks with it.
         SelValue = ValorRandom;
         ChangeCW(PalabraRandom, ValorRandom.Value);
@@ -89,11 +88,11 @@ public class RandomWordsHard : MonoBehaviour
 
     public string RanW()
     {
-        return Words[(int)(Random.value * Words.Length)];
+        return Words[Random.Range(0, Words.Length)];
     }
 
     public KeyValuePair<string, Color> RanC()
     {
-        return Colors[(int)(Random.value * Colors.Length)];
+        return Colors[Random.Range(0, Colors.Length)];
     }
 }

@@ -25,5 +25,8 @@ public class TxtObserver : MonoBehaviour
             TxtStatus.text = StringStats.Instance.SResult;
     }
 
-    
+    void OnDestroy()
+    {
+        StringStats.Instance.OnSResultChange -= TxtStats;
+    }
 }

@@ -61,7 +61,7 @@ public class UnityAdsScript : MonoBehaviour
 
         // Reachability has the final say: with no network EnableAds ends false even on a supported
         // platform.
-        if (CheckInternetConnection())
+        if (Monetization.isSupported && CheckInternetConnection())
         {
             EnableAds = true;
         }

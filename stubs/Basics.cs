@@ -83,6 +83,11 @@ namespace UnityEngine
 
         public static float value { get { return (float)generator.NextDouble(); } }
 
+        public static int Range(int minInclusive, int maxExclusive)
+        {
+            return generator.Next(minInclusive, maxExclusive);
+        }
+
         public static void InitState(int seed)
         {
             generator = new System.Random(seed);

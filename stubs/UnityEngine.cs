@@ -151,6 +151,7 @@ namespace UnityEngine
         {
             destroyed = true;
             components.ForEach(c => c.destroyed = true);
+            ComponentsOf<MonoBehaviour>().ForEach(mb => mb.Release());
             Engine.objects.Remove(this);
             foreach (Transform child in transform.children.ToArray())
             {
@@ -274,6 +275,14 @@ namespace UnityEngine
             {
                 awoken = true;
                 Send("Awake");
+            }
+        }
+
+        internal void Release()
+        {
+            if (awoken)
+            {
+                Send("OnDestroy");
             }
         }
 

@@ -18,13 +18,13 @@ public class GameLogic : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        TMSaved.gameObject.SetActive(false);
-        CanvasEndGame.gameObject.SetActive(false);
+        TMSaved.SetActive(false);
+        CanvasEndGame.SetActive(false);
         // Mechanics.Initialize also sets GameTime to 20, so this value is overwritten next.
         mechanics.GameTime = 20f;//<- ajusts time 
         InGame = true;
         mechanics.Initialize();
-        CanvasGame.gameObject.SetActive(true);
+        CanvasGame.SetActive(true);
     }
 
     // Update is called once per frame
@@ -37,8 +37,8 @@ public class GameLogic : MonoBehaviour
             Player.Instance.TotalTime += Time.deltaTime;
             if (mechanics.GameTime <= 0)
             {
-                CanvasGame.gameObject.SetActive(false);
-                CanvasEndGame.gameObject.SetActive(true);
+                CanvasGame.SetActive(false);
+                CanvasEndGame.SetActive(true);
                 InGame = false;
                 // The name panel appears only when the score beats at least one of the seven
                 // stored entries.
@@ -66,12 +66,12 @@ public class GameLogic : MonoBehaviour
             Player.Instance.MaxStreak = mechanics.maxhits;
         }
         Player.Instance.SaveAllPlayer();
-        TMSaved.gameObject.SetActive(false);
-        CanvasEndGame.gameObject.SetActive(false);
+        TMSaved.SetActive(false);
+        CanvasEndGame.SetActive(false);
         mechanics.GameTime = 20f;//<- ajusts time 
         InGame = true;
         mechanics.Initialize();
-        CanvasGame.gameObject.SetActive(true);
+        CanvasGame.SetActive(true);
     }
 
     public void SaveGame()
@@ -79,7 +79,7 @@ public class GameLogic : MonoBehaviour
         mechanics.Save(TMName.text);
         mechanics.playerF.SaveAllPlayer();
         PanelScore.SetActive(false);
-        TMSaved.gameObject.SetActive(true);
+        TMSaved.SetActive(true);
     }
 
     public void GameQuit()

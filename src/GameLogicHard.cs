@@ -17,13 +17,13 @@ public class GameLogicHard : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        TMSaved.gameObject.SetActive(false);
-        CanvasEndGame.gameObject.SetActive(false);
+        TMSaved.SetActive(false);
+        CanvasEndGame.SetActive(false);
         // MechanicsHard.Initialize overwrites this with 20 as well.
         mechanics.GameTime = 20f;//<- ajusts time 
         InGame = true;
         mechanics.Initialize();
-        CanvasGame.gameObject.SetActive(true);
+        CanvasGame.SetActive(true);
     }
 
     // Update is called once per frame
@@ -35,8 +35,8 @@ public class GameLogicHard : MonoBehaviour
             Player.Instance.TotalTime += Time.deltaTime;
             if (mechanics.GameTime <= 0)
             {
-                CanvasGame.gameObject.SetActive(false);
-                CanvasEndGame.gameObject.SetActive(true);
+                CanvasGame.SetActive(false);
+                CanvasEndGame.SetActive(true);
                 InGame = false;
                 // The save panel shows only if the score is above some entry in the top seven.
                 if (mechanics.VerSetScore())
@@ -61,12 +61,12 @@ public class GameLogicHard : MonoBehaviour
             Player.Instance.MaxStreak = mechanics.maxhits;
         }
         Player.Instance.SaveAllPlayer();
-        TMSaved.gameObject.SetActive(false);
-        CanvasEndGame.gameObject.SetActive(false);
+        TMSaved.SetActive(false);
+        CanvasEndGame.SetActive(false);
         mechanics.GameTime = 20f;//<- ajusts time 
         InGame = true;
         mechanics.Initialize();
-        CanvasGame.gameObject.SetActive(true);
+        CanvasGame.SetActive(true);
     }
 
     public void SaveGame()
@@ -75,7 +75,7 @@ public class GameLogicHard : MonoBehaviour
         Player.Instance.SaveAllPlayer();
         Player.Instance.SaveAllPlayer();
         PanelScore.SetActive(false);
-        TMSaved.gameObject.SetActive(true);
+        TMSaved.SetActive(true);
     }
 
     public void GameQuit()

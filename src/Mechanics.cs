@@ -41,7 +41,7 @@ public class Mechanics : MonoBehaviour
     {
         // Compares the button's word with the key of the colour chosen by GetValuesCW, not with
         // what the button looks like.
-        bool sw = randomWords.VerifyCW(btn.gameObject.GetComponent<BtnFeature>().ColorString);
+        bool sw = randomWords.VerifyCW(btn.GetComponent<BtnFeature>().ColorString);
         if (sw)
         {
             score++;

@@ -39,7 +39,7 @@ public class MechanicsHard : MonoBehaviour
     public void VerC(GameObject btn)
     {
         // Compares against the key of the colour last picked by GetValuesCW.
-        bool sw = randomWords.VerifyCW(btn.gameObject.GetComponent<BtnFeature>().ColorString);
+        bool sw = randomWords.VerifyCW(btn.GetComponent<BtnFeature>().ColorString);
         if (sw)
         {
             score++;

@@ -32,14 +32,14 @@ public class UIMenuStats : MonoBehaviour
 
         // Splits seconds into days, hours, minutes and seconds, e.g. 90061 gives 1, 1, 1 and 1.
         float D = (int)T / 86400;
-        T -= ((int)D * 86400);
+        T -= D * 86400;
 
         float H = (int)T / 3600;
-        T -= ((int)H * 3600);
+        T -= H * 3600;
 
         float M = (int)T / 60;
         // S keeps the fraction of a second; the "00" format rounds it for display.
-        float S = (T-=((int)M*60));
+        float S = T - M * 60;
 
         TmNames[0].text = "Total Game Time";
         // Only the largest non-zero unit and the smaller ones are shown. Every call passes all

@@ -143,7 +143,6 @@ public class UnityAdsScript : MonoBehaviour
             yield return null;
         }
 
-        ad = null;
         ad = Monetization.GetPlacementContent(AdId) as ShowAdPlacementContent;
     }
 

@@ -25,9 +25,9 @@ public class UIMenuPrincipal : MonoBehaviour
         SceneManager.LoadScene(ToScene);
     }
 
-    public void LoadSceneX(string x)
+    public void LoadSceneX(string SceneName)
     {
-        ToScene = x;
+        ToScene = SceneName;
 
         if (UnityAdsScript.Instance.CheckInternetConnection())
         { 
@@ -46,8 +46,8 @@ public class UIMenuPrincipal : MonoBehaviour
         }
     }
 
-    public void LoadSceneY(string y)
+    public void LoadSceneY(string SceneName)
     {
-        SceneManager.LoadScene(y);
+        SceneManager.LoadScene(SceneName);
     }
 }
